@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+/// <summary>
+/// Sets the sound toggle icon from the shared mute state when the scene starts, and forwards taps
+/// to the shared mute routine.
+/// </summary>
+public class findAudioManager : MonoBehaviour
+{
+    GameObject gameobj;
+    private void Start()
+    {
+        
+        if (audioManagerScript.audioSource.mute)
+        {
+            GetComponent<Image>().sprite = audioManagerScript.offSound;
+            
+        }
+        else
+        {
+            GetComponent<Image>().sprite = audioManagerScript.onSound;
+        }
+        gameobj = gameObject; 
+    } 
+    private void Update()
+    {
+
+    }
+
+    public void mute()
+    {
+        
+        // Passes this button's own object so the shared routine can swap its sprite.
+        audioManagerScript.mute(gameobj);
+    }
+
+}
