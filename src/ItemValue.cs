@@ -16,11 +16,15 @@ public class ItemValue : MonoBehaviour
     }
 
     /// <summary>
-    /// Valid only after Start has loaded the item; the result is used as an index into the rank
-    /// sprite list.
+    /// Loads the item by nameUid when Start has not, as on the item prefabs, which never start; the
+    /// result is used as an index into the rank sprite list.
     /// </summary>
     public int getLevel()
     {
+        if (item == null)
+        {
+            item = Digicrafts.IAP.Pro.IAPInventoryManager.GetInventory(nameUid);
+        }
         return item.properties["SetLevel"].value;
     }
 }

@@ -56,10 +56,10 @@ public class MagnetConstScript : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-
+        callCollision(collision);
     }
     /// <summary>
-    /// Called by a child collider. Removing this collider means only the first gold contact starts
+    /// Called on each contact. Removing this collider means only the first gold contact starts
     /// the countdown.
     /// </summary>
     public void callCollision(Collider2D collision)

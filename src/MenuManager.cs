@@ -400,7 +400,7 @@ public class MenuManager : MonoBehaviour {
 		// improve, setStars overwrites the result text.
 		if(lvl.GetPropertyValue("star",setLevelIndexIAP) != 0){
 			GameObject.Find("CoinConversionResultText").GetComponent<Text>().text = (recompensaTwoStars/2).ToString();	
-			coin.Refill(twoStarGold/2,false);
+			coin.Refill(recompensaTwoStars/2,false);
 		}
 		setStars();
 		// The gold currency is unlocked on every win, after the rewards are added.
