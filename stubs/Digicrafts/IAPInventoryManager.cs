@@ -7,6 +7,9 @@ using System.Linq;
 using System.Text.Json;
 using Digicrafts.IAP.Pro.Core;
 
+// The catalogue's records are filled by the JSON reader.
+#pragma warning disable CS0649
+
 namespace Digicrafts.IAP.Pro
 {
     public static class IAPInventoryManager
