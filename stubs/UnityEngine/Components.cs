@@ -2,7 +2,6 @@
 // sound is heard and no physics is simulated (contacts come from the host). It is not Unity's code.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -85,7 +84,7 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
             Collider2D hit = null;
-            foreach (Collider2D c in EngineHost.All().SelectMany(g => g.components.OfType<Collider2D>()))
+            foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
                 if (c.enabled && c.Holds(origin) && (hit is null || c.transform.position.z <= hit.transform.position.z))
                     hit = c;
             return new RaycastHit2D { collider = hit };

@@ -151,7 +151,7 @@ namespace UnityEngine
                     yield return g;
         }
 
-        static List<MonoBehaviour> Behaviours() => All().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        static MonoBehaviour[] Behaviours() => Object.FindObjectsOfType<MonoBehaviour>();
 
         /// <summary>
         /// Calls a script's method by name, public or not. As in Unity, an exception in a script is

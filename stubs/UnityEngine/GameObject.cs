@@ -40,8 +40,6 @@ namespace UnityEngine
             return clone;
         }
 
-        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Instantiate(original, position, rotation, null);
-
         static GameObject CloneTree(GameObject original, Dictionary<object, object> clones)
         {
             var copy = new GameObject(original.name, null) { tag = original.tag };
