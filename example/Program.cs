@@ -2,12 +2,15 @@
 // hands the engine the build's scenes (Scenes.cs), loads MainMenu and runs frames, taking one
 // command a line from standard input, the player's and the engine's events:
 //   <object> <method> [arguments]  a press on a UI button: that public method of a script on the
-//                                  named active object (a level pack is named by its uid)
+//                                  named active object, else on a hidden one of that name (a level
+//                                  pack is named by its uid)
 //   tap <x> <y>                    a touch at that point for one frame
 //   touch <object> <other>         the other object's collider enters the first one's trigger
 //   wait <seconds>                 frames for that much game time
-//   show                           the active scene, and each active Text with its object's name
-// It ends at the end of the input, or when the game quits.
+//   show                           the active scene, and each active object: its path, its place,
+//                                  and the text and sprite that it shows
+// It ends at the end of the input, or when the game quits. The stand-ins print what is heard and
+// played as it happens.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -63,11 +66,11 @@ public static class Program
                 break;
             case "show":
                 Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
-                foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
-                    Console.WriteLine(text.name + ": " + text.text);
+                foreach (Transform shown in UnityEngine.Object.FindObjectsOfType<Transform>())
+                    Console.WriteLine(Show(shown));
                 break;
             default:
-                Press(Find(words[0]), words[1], words.Skip(2).ToArray());
+                Press(Target(words[0]), words[1], words.Skip(2).ToArray());
                 break;
         }
     }
@@ -85,6 +88,34 @@ public static class Program
 
     static GameObject Find(string name) =>
         GameObject.Find(name) ?? throw new FormatException("no active object " + name);
+
+    /// <summary>
+    /// A button's target is a reference, which reaches a hidden object too.
+    /// </summary>
+    static GameObject Target(string name) => GameObject.Find(name)
+        ?? UnityEngine.Object.FindObjectsOfType<Transform>(true).Select(t => t.gameObject).FirstOrDefault(g => g.name == name)
+        ?? throw new FormatException("no object " + name);
+
+    /// <summary>
+    /// An object as it is seen: its path from its root, its position, and the text and the sprite
+    /// of its Text, Image and SpriteRenderer that are enabled.
+    /// </summary>
+    static string Show(Transform shown)
+    {
+        string line = shown.name;
+        for (Transform parent = shown.parent; parent != null; parent = parent.parent)
+            line = parent.name + "/" + line;
+        line += string.Format(CultureInfo.InvariantCulture, " ({0:0.##}, {1:0.##})", shown.position.x, shown.position.y);
+        Text text = shown.GetComponent<Text>();
+        if (text != null && text.enabled)
+            line += " text: " + text.text;
+        Image image = shown.GetComponent<Image>();
+        SpriteRenderer renderer = shown.GetComponent<SpriteRenderer>();
+        Sprite sprite = image != null && image.enabled ? image.sprite : renderer != null && renderer.enabled ? renderer.sprite : null;
+        if (sprite != null)
+            line += " sprite: " + sprite.name;
+        return line;
+    }
 
     /// <summary>
     /// A contact: the other object's collider enters the trigger of the first, if it still has one.

@@ -1,5 +1,6 @@
 // Stands in for the game-service plug-in's platform object. The game service is a sign-in service
-// that is not here: its events client only counts the increments of each event, in this process.
+// that is not here: its events client only counts the increments of each event, in this process,
+// and prints each increment with the event's new count.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,8 +20,11 @@ namespace GooglePlayGames
     {
         readonly Dictionary<string, ulong> counts = new Dictionary<string, ulong>();
 
-        public void IncrementEvent(string eventId, uint stepsToIncrement) =>
+        public void IncrementEvent(string eventId, uint stepsToIncrement)
+        {
             counts[eventId] = counts.GetValueOrDefault(eventId) + stepsToIncrement;
+            Console.WriteLine("Event " + eventId + " " + counts[eventId]);
+        }
 
         public void FetchEvent(DataSource source, string eventId, Action<ResponseStatus, IEvent> callback) =>
             callback(ResponseStatus.Success, new CountedEvent(eventId, counts.GetValueOrDefault(eventId)));

@@ -1,5 +1,6 @@
 // Stands in for Unity's built-in components, which here only hold state: no art is drawn, no
-// sound is heard and no physics is simulated (contacts come from the host). It is not Unity's code.
+// sound is heard and no physics is simulated (contacts come from the host). A sound, an animation
+// trigger and particles print one line as they play. It is not Unity's code.
 using System;
 using System.Collections.Generic;
 
@@ -21,7 +22,11 @@ namespace UnityEngine
     {
         readonly HashSet<string> triggers = new HashSet<string>();
 
-        public void SetTrigger(string name) => triggers.Add(name);
+        public void SetTrigger(string name)
+        {
+            triggers.Add(name);
+            Console.WriteLine("Trigger " + this.name + " " + name);
+        }
 
         /// <summary>
         /// A trigger that was set reads true.
@@ -32,8 +37,14 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Play(bool withChildren) => isPlaying = true;
+        public void Play() => Play(true);
+
+        public void Play(bool withChildren)
+        {
+            isPlaying = true;
+            Console.WriteLine("Particles " + name);
+        }
+
         public void Pause() => isPlaying = false;
     }
 
@@ -41,8 +52,18 @@ namespace UnityEngine
     {
         public bool mute;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void PlayOneShot(AudioClip clip) => isPlaying = true;
+        public void Play() => Sound(name);
+        public void PlayOneShot(AudioClip clip) => Sound(clip.name);
+
+        /// <summary>
+        /// A muted source plays unheard: nothing is printed.
+        /// </summary>
+        void Sound(string heard)
+        {
+            isPlaying = true;
+            if (!mute)
+                Console.WriteLine("Sound " + heard);
+        }
     }
 
     public enum ForceMode2D { Force, Impulse }

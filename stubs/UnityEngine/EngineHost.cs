@@ -137,17 +137,19 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Every object active in the hierarchy of the loaded scenes, parents before children.
+        /// Every object active in the hierarchy of the loaded scenes, or every one of them, parents
+        /// before children.
         /// </summary>
-        internal static IEnumerable<GameObject> All() => sceneRoots.Concat(keptRoots).ToList().SelectMany(Walk);
+        internal static IEnumerable<GameObject> All(bool includeInactive = false) =>
+            sceneRoots.Concat(keptRoots).ToList().SelectMany(root => Walk(root, includeInactive));
 
-        static IEnumerable<GameObject> Walk(GameObject go)
+        static IEnumerable<GameObject> Walk(GameObject go, bool includeInactive)
         {
-            if (!go.activeInHierarchy)
+            if (!includeInactive && !go.activeInHierarchy)
                 yield break;
             yield return go;
             foreach (Transform child in go.transform)
-                foreach (GameObject g in Walk(child.gameObject))
+                foreach (GameObject g in Walk(child.gameObject, includeInactive))
                     yield return g;
         }
 

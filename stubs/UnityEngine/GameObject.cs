@@ -106,8 +106,13 @@ namespace UnityEngine
             go.roots.Add(go);
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object =>
-            EngineHost.All().SelectMany(g => g.components.OfType<T>()).ToArray();
+        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
+
+        /// <summary>
+        /// Parents before children; hidden objects of the loaded scenes too when asked.
+        /// </summary>
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object =>
+            EngineHost.All(includeInactive).SelectMany(g => g.components.OfType<T>()).ToArray();
     }
 
     public sealed class GameObject : Object
