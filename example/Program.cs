@@ -105,7 +105,8 @@ public static class Program
         string line = shown.name;
         for (Transform parent = shown.parent; parent != null; parent = parent.parent)
             line = parent.name + "/" + line;
-        line += string.Format(CultureInfo.InvariantCulture, " ({0:0.##}, {1:0.##})", shown.position.x, shown.position.y);
+        // Rounded first, and with zero added, so that a place a little left of 0 prints as 0, not -0.
+        line += string.Format(CultureInfo.InvariantCulture, " ({0}, {1})", Math.Round(shown.position.x, 2) + 0.0, Math.Round(shown.position.y, 2) + 0.0);
         Text text = shown.GetComponent<Text>();
         if (text != null && text.enabled)
             line += " text: " + text.text;
