@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 /// <summary>
 /// Spawns terrain, gold and diamonds and reuses each object once before hiding it. Only half of
-/// each configured amount is spawned, and a second pass makes up the full amount.
+/// each configured amount is spawned, rounded up, and a second pass makes up the full amount.
 /// </summary>
 public class GenerateCoinsScript : MonoBehaviour
 {
@@ -52,9 +52,9 @@ public class GenerateCoinsScript : MonoBehaviour
     IEnumerator GeneratorGold()
     {
         int i = 0;
-        // Integer division spawns 5 for 10 gold and 2 for an odd count of 5, so an odd setting
-        // never reaches its full total.
-        while (i < qntGold / 2)
+        // Spawns 5 for 10 gold and 3 for an odd count of 5; the rounded-down half that is reused
+        // makes up the full total.
+        while (i < qntGold - qntGold / 2)
         {
             yield return new WaitForSeconds(timeFrequency);
             GameObject coinF = Instantiate(Gold, spawnPoint.transform.position, spawnPoint.transform.rotation);
@@ -65,7 +65,7 @@ public class GenerateCoinsScript : MonoBehaviour
     IEnumerator GeneratorTerrain()
     {
         int i = 0;
-        while (i < qntTerrain / 2)
+        while (i < qntTerrain - qntTerrain / 2)
         {
             yield return new WaitForSeconds(timeFrequency);
             GameObject coinF = Instantiate(Terrain, spawnPoint.transform.position, spawnPoint.transform.rotation);
@@ -77,7 +77,7 @@ public class GenerateCoinsScript : MonoBehaviour
     IEnumerator GeneratorDiamond()
     {
         int i = 0;
-        while (i < qntDiamond / 2)
+        while (i < qntDiamond - qntDiamond / 2)
         {
             yield return new WaitForSeconds(timeFrequency);
             GameObject coinF = Instantiate(Diamond, spawnPoint.transform.position, spawnPoint.transform.rotation);

@@ -72,8 +72,6 @@ public class ItensManager : MonoBehaviour
         capacitytxt = GameObject.Find("CapacityText").GetComponent<Text>();
         timeTxt = GameObject.Find("TimeText").GetComponent<Text>();
         
-        // Handles a click already made on the first frame, before Update runs.
-        RayDetect();
  
 
         // Needs at least one owned item; an empty list throws here.

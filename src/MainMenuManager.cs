@@ -173,7 +173,8 @@ public class MainMenuManager : MonoBehaviour {
 	/// </summary>
 	public void showSelectionLevelPanel(){
 		// The shop may still be open when this is called, so it is hidden along with the main
-		// menu.
+		// menu, and so is its gold display.
+		displayGold.gameObject.SetActive (false);
 		audioManagerScript.playbuttonClickSound();
 		inventoryPanel.SetActive (false);
 		selectionLevelPanel.SetActive (true);

@@ -235,7 +235,6 @@ public class MenuManager : MonoBehaviour {
     /// </summary>
 	public void loadMenu(){
 		audioManagerScript.playbuttonClickSound();
-		audioManagerScript.playbuttonClickSound();
 		SceneManager.LoadScene("MainMenu");
 		
 	}

@@ -31,6 +31,7 @@ public class MultiLanguage : MonoBehaviour {
 		
 		StreamReader reader = new StreamReader (@pathOfJsonFile);
 		string stringJson = reader.ReadToEnd();
+		reader.Close();
 		actualLanguage = JsonUtility.FromJson<Texts> (stringJson);
 
 		Debug.Log (actualLanguage.indexText [1]);

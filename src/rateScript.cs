@@ -13,6 +13,6 @@ public class rateScript : MonoBehaviour
     void Update() { }
 
     public void showMarketPag() {
-        Application.OpenURL("market://details?id=com.cyrezo.spacedaze/");
+        Application.OpenURL("market://details?id=com.cyrezo.spacedaze");
     }
 }

@@ -141,6 +141,21 @@ public class LevelTests : GameTest
         Assert.Null(Find("PanelGameOver"));
         Touch(spawner, "Gold(Clone)");
         Assert.NotNull(Find("PanelGameOver"));
+
+        // A level of 5 gold and 1 diamond: the spawned half, rounded up, and its reuses make 6.
+        PlayerPrefs.SetInt("FIRSTTIMEOPENING", 0);
+        EngineHost.Boot("level1");
+        var odd = Find<GenerateCoinsScript>("SpawnObjects");
+        odd.qntGold = 5;
+        odd.qntDiamond = 1;
+        Wait(0.2f);
+        Assert.Equal(3, Count("Gold"));
+        Assert.Equal(1, Count("Diamond"));
+        foreach (string falling in new[] { "Gold(Clone)", "Diamond(Clone)" })
+            while (Find(falling) != null)
+                Touch(odd.gameObject, falling);
+        Assert.Equal(6, odd.objectsInitial);
+        Assert.NotNull(Find("PanelGameOver"));
     }
 
     [Fact]

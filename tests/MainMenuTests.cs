@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -201,6 +202,6 @@ public class MainMenuTests : GameTest
             Console.SetOut(console);
         }
         Assert.Contains("OpenURL https://social.example/studio-page/", output.ToString());
-        Assert.Contains("OpenURL market://details?id=", output.ToString());
+        Assert.Matches(new Regex(@"^OpenURL market://details\?id=[\w.]+$", RegexOptions.Multiline), output.ToString());
     }
 }
