@@ -1,4 +1,4 @@
-// The start: a console host that does Unity's part for the game, on the stand-ins in stubs/. It
+// A console host that does Unity's part for the game, on the stand-ins in stubs/. It
 // hands the engine the build's scenes (Scenes.cs), loads MainMenu and runs frames, taking one
 // command a line from standard input, the player's and the engine's events:
 //   <object> <method> [arguments]  a press on a UI button: that public method of a script on the

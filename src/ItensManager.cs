@@ -113,8 +113,8 @@ public class ItensManager : MonoBehaviour
                     {
                         if (tutorialTap && GameObject.Find("TutorialTapGold") != null)
                         {
-                            // goldCollected is never negative in the code shown here, so the first
-                            // tap always closes the tap tutorial.
+                            // goldCollected is never negative, so the first tap always closes the
+                            // tap tutorial.
                             if (referenceGM.goldCollected >= 0)
                             {
                                 GameObject.Find("TutorialTapGold").GetComponent<firstTutorial>().closeAll();

@@ -1,5 +1,5 @@
 // Stands in for types of the game-service plug-in and of the platform's game services, which are
-// not here. The game's jobs don't call them: they are bare types, so that the plug-in's files in
+// not here. The game doesn't call them: they are bare types, so that the plug-in's files in
 // src/ build.
 namespace GooglePlayGames.BasicApi
 {
