@@ -29,7 +29,7 @@ public class MultiLanguage : MonoBehaviour {
 		Texts cleanestOfTheClean = JsonUtility.FromJson<Texts>(json);
 		Debug.Log(cleanestOfTheClean.indexText[0]);
 		
-		StreamReader reader = new StreamReader (@pathOfJsonFile);
+		StreamReader reader = new StreamReader (pathOfJsonFile);
 		string stringJson = reader.ReadToEnd();
 		reader.Close();
 		actualLanguage = JsonUtility.FromJson<Texts> (stringJson);
@@ -46,8 +46,7 @@ public class MultiLanguage : MonoBehaviour {
     /// </summary>
 	public string getText (int textIndex) {
 		// The index must be below the number of entries in the file, or the list access throws.
-		string actualTranslation = actualLanguage.indexText [textIndex];
-		return actualTranslation;
+		return actualLanguage.indexText [textIndex];
 	}
 
 	/// <summary>

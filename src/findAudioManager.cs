@@ -7,7 +7,6 @@ using UnityEngine.UI;
 /// </summary>
 public class findAudioManager : MonoBehaviour
 {
-    GameObject gameobj;
     private void Start()
     {
         
@@ -20,7 +19,6 @@ public class findAudioManager : MonoBehaviour
         {
             GetComponent<Image>().sprite = audioManagerScript.onSound;
         }
-        gameobj = gameObject; 
     } 
     private void Update()
     {
@@ -31,7 +29,7 @@ public class findAudioManager : MonoBehaviour
     {
         
         // Passes this button's own object so the shared routine can swap its sprite.
-        audioManagerScript.mute(gameobj);
+        audioManagerScript.mute(gameObject);
     }
 
 }
