@@ -57,8 +57,8 @@ public class GenerateCoinsScript : MonoBehaviour
         while (i < qntGold - qntGold / 2)
         {
             yield return new WaitForSeconds(timeFrequency);
-            GameObject coinF = Instantiate(Gold, spawnPoint.transform.position, spawnPoint.transform.rotation);
-            coinF.GetComponent<Rigidbody2D>().AddForce(transform.up * 2, ForceMode2D.Impulse);
+            GameObject spawned = Instantiate(Gold, spawnPoint.transform.position, spawnPoint.transform.rotation);
+            spawned.GetComponent<Rigidbody2D>().AddForce(transform.up * 2, ForceMode2D.Impulse);
             i++;
         }
     }
@@ -68,8 +68,8 @@ public class GenerateCoinsScript : MonoBehaviour
         while (i < qntTerrain - qntTerrain / 2)
         {
             yield return new WaitForSeconds(timeFrequency);
-            GameObject coinF = Instantiate(Terrain, spawnPoint.transform.position, spawnPoint.transform.rotation);
-            coinF.GetComponent<Rigidbody2D>().AddForce(transform.up * 2, ForceMode2D.Impulse);
+            GameObject spawned = Instantiate(Terrain, spawnPoint.transform.position, spawnPoint.transform.rotation);
+            spawned.GetComponent<Rigidbody2D>().AddForce(transform.up * 2, ForceMode2D.Impulse);
             i++;
         }
     }
@@ -80,8 +80,8 @@ public class GenerateCoinsScript : MonoBehaviour
         while (i < qntDiamond - qntDiamond / 2)
         {
             yield return new WaitForSeconds(timeFrequency);
-            GameObject coinF = Instantiate(Diamond, spawnPoint.transform.position, spawnPoint.transform.rotation);
-            coinF.GetComponent<Rigidbody2D>().AddForce(transform.up * 2, ForceMode2D.Impulse);
+            GameObject spawned = Instantiate(Diamond, spawnPoint.transform.position, spawnPoint.transform.rotation);
+            spawned.GetComponent<Rigidbody2D>().AddForce(transform.up * 2, ForceMode2D.Impulse);
             i++;
         }
     }

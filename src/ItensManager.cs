@@ -103,10 +103,10 @@ public class ItensManager : MonoBehaviour
         {
             Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // A zero-direction cast acts as a point query at the clicked position.
-            RaycastHit2D myray = Physics2D.Raycast(mousePosition, Vector2.zero);
-            if (myray.collider != null)
+            RaycastHit2D hit = Physics2D.Raycast(mousePosition, Vector2.zero);
+            if (hit.collider != null)
             {
-                if (myray.collider.tag == "GoldRayCastDetect")
+                if (hit.collider.tag == "GoldRayCastDetect")
                 {
                     
                     if (tutorialTap)
@@ -139,27 +139,27 @@ public class ItensManager : MonoBehaviour
                         referenceMM.collectGoldNumber.text = "0";
                     }
                     referenceGCS.checkCountObjects();
-                    clickEffect(myray.transform.position);
+                    clickEffect(hit.transform.position);
                     // Shares the reuse counter with the spawner trigger, so a tap uses one reuse
                     // slot: the gold goes back to the end line while the count is at or below half
                     // and is destroyed after that.
                     referenceGCS.startGold++;
                     if (referenceGCS.startGold <= referenceGCS.qntGold / 2)
                     {
-                        myray.collider.transform.parent.position = endLine.position;
+                        hit.collider.transform.parent.position = endLine.position;
 
                     }
                     else
                     {
-                        Destroy(myray.collider.transform.parent.gameObject);
+                        Destroy(hit.collider.transform.parent.gameObject);
                     }
 
                 }
-                else if (myray.collider.tag == "PlaceArea")
+                else if (hit.collider.tag == "PlaceArea")
                 {
                     // The place area takes the selected index; the limit text is refreshed
                     // afterward because placing may use up a place.
-                    myray.collider.gameObject.GetComponent<PlaceAreaManager>().placeArea(itemIDSelected,myray);
+                    hit.collider.gameObject.GetComponent<PlaceAreaManager>().placeArea(itemIDSelected,hit);
                     costUpdate();
                 }
             }

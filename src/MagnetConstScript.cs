@@ -39,18 +39,18 @@ public class MagnetConstScript : MonoBehaviour
     /// </summary>
     IEnumerator timeForDesativate()
     {
-        int aux = time;
-        while (aux >= 0)
+        int secondsLeft = time;
+        while (secondsLeft >= 0)
         {
-            counterPositionUn.GetComponent<SpriteRenderer>().sprite = counter[aux % 100 % 10].GetComponent<SpriteRenderer>().sprite;
-            counterPositionDez.GetComponent<SpriteRenderer>().sprite = counter[aux % 100 / 10].GetComponent<SpriteRenderer>().sprite;
-            if (aux <= 0)
+            counterPositionUn.GetComponent<SpriteRenderer>().sprite = counter[secondsLeft % 100 % 10].GetComponent<SpriteRenderer>().sprite;
+            counterPositionDez.GetComponent<SpriteRenderer>().sprite = counter[secondsLeft % 100 / 10].GetComponent<SpriteRenderer>().sprite;
+            if (secondsLeft <= 0)
             {
                 attraction.SetActive(false);
                 Destroy(collisionObject.GetComponent<Collider2D>());
             }
             yield return new WaitForSeconds(1f);
-            aux--;
+            secondsLeft--;
         }
     }
 

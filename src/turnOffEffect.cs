@@ -15,14 +15,14 @@ public class turnOffEffect : MonoBehaviour
     }
 
     /// <summary>
-    /// true hides the object and false shows it, the opposite of what the argument name suggests.
+    /// true hides the object and false shows it.
     /// </summary>
-    public void LigarOuDesligar(bool turn) {
+    public void LigarOuDesligar(bool turnOff) {
 
-        if(turn == true)
+        if(turnOff == true)
         {
             gameObject.SetActive(false);
-        }else if(turn == false)
+        }else if(turnOff == false)
         {
             gameObject.SetActive(true);
         }
