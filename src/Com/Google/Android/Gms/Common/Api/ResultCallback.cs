@@ -8,6 +8,6 @@ namespace Com.Google.Android.Gms.Common.Api
         /// <summary>
         /// Called when the pending result completes.
         /// </summary>
-        void onResult(R arg_Result_1);
+        void onResult(R result);
     }
 }

@@ -6,8 +6,8 @@ namespace Com.Google.Android.Gms.Games.Stats
     public interface Stats
     {
         /// <summary>
-        /// Loads player stats; the bool picks a forced reload over cached data.
+        /// Loads player stats; forceReload picks a reload over cached data.
         /// </summary>
-        Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+        Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient apiClient, bool forceReload);
     }
 }
